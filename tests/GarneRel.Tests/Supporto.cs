@@ -1,0 +1,124 @@
+using System.Reflection;
+using Microsoft.Data.Sqlite;
+using GarneRel;
+
+[assembly: CollectionBehavior(DisableTestParallelization = true)]
+
+namespace GarneRel.Tests;
+
+/// <summary>
+/// Each test class gets a new database file of its own, made by the program's own
+/// InizializzaDatabase.
+/// </summary>
+public abstract class ConDatabase : IDisposable
+{
+    protected readonly string FileDatabase;
+
+    protected ConDatabase()
+    {
+        FileDatabase = Path.Combine(Path.GetTempPath(), "garnerel_" + Guid.NewGuid().ToString("N") + ".db");
+        Program.StringaConnessione = "Data Source=" + FileDatabase;
+        DatabaseManager.InizializzaDatabase();
+    }
+
+    public virtual void Dispose()
+    {
+        foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            f.Dispose();
+        SqliteConnection.ClearAllPools();
+        File.Delete(FileDatabase);
+    }
+
+    protected static long Esegui(string sql, params (string, object?)[] parametri)
+    {
+        using var conn = new SqliteConnection(Program.StringaConnessione);
+        conn.Open();
+        using var cmd = new SqliteCommand(sql + "; SELECT last_insert_rowid();", conn);
+        foreach (var (nome, valore) in parametri)
+            cmd.Parameters.AddWithValue(nome, valore ?? DBNull.Value);
+        return Convert.ToInt64(cmd.ExecuteScalar());
+    }
+
+    protected static object? Valore(string sql)
+    {
+        using var conn = new SqliteConnection(Program.StringaConnessione);
+        conn.Open();
+        using var cmd = new SqliteCommand(sql, conn);
+        object? v = cmd.ExecuteScalar();
+        return v == DBNull.Value ? null : v;
+    }
+
+    protected static long Conta(string sql) => Convert.ToInt64(Valore(sql));
+
+    protected static long InserisciSpecie(string nomeComune, string allegato) =>
+        Esegui("INSERT INTO Specie (NomeComune, NomeScientifico, AllegatoCites) VALUES (@n, @s, @a)",
+            ("@n", nomeComune), ("@s", nomeComune + " scientificus"), ("@a", allegato));
+
+    protected static long InserisciCliente(string nome) =>
+        Esegui("INSERT INTO Anagrafica (NomeRagioneSociale, Citta, CodiceFiscale) VALUES (@n, 'Roma', 'CF123')",
+            ("@n", nome));
+
+    protected static T Controllo<T>(Control form, string nome) where T : Control =>
+        (T)form.Controls.Find(nome, true).Single();
+
+    protected static void Scrivi(Control form, string nome, string testo) =>
+        Controllo<Control>(form, nome).Text = testo;
+
+    protected static void Clic(Control form, string nome) =>
+        Controllo<Button>(form, nome).PerformClick();
+}
+
+/// <summary>
+/// Runs an action while a timer answers the dialogs it opens: each message box is recorded
+/// (caption and text) and answered, and any other new window is handed to the test's handler.
+/// </summary>
+public static class Dialoghi
+{
+    public static List<string> Esegui(
+        Action azione, DialogResult risposta = DialogResult.OK, Action<Form>? gestore = null)
+    {
+        var messaggi = new List<string>();
+        var aperte = new HashSet<Form>(Application.OpenForms.Cast<Form>());
+        var timer = new System.Windows.Forms.Timer { Interval = 100 };
+
+        timer.Tick += (s, e) =>
+        {
+            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
+            {
+                if (aperte.Contains(f) || !f.Visible)
+                    continue;
+
+                if (f.GetType().Name == "MessageBoxForm")
+                {
+                    string testo = f.GetType()
+                        .GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic)
+                        ?.GetValue(f) as string ?? "";
+                    messaggi.Add(f.Text + ": " + testo);
+                    f.DialogResult = risposta;
+                    f.Close();
+                }
+                else
+                {
+                    aperte.Add(f);
+                    if (gestore != null)
+                        gestore(f);
+                    else
+                        f.Close();
+                }
+            }
+        };
+
+        timer.Start();
+        try
+        {
+            azione();
+        }
+        finally
+        {
+            timer.Stop();
+            timer.Dispose();
+        }
+
+        return messaggi;
+    }
+}
