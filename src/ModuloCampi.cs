@@ -32,6 +32,17 @@ internal static class ModuloCampi
         return campo;
     }
 
+    /// <summary>
+    /// Adds the fields (column, label) in rows of the given number of columns, from (x, y) on.
+    /// </summary>
+    public static void AggiungiCampi(
+        Control contenitore, (string colonna, string etichetta)[] campi, int x, int y, int colonne = 2)
+    {
+        for (int i = 0; i < campi.Length; i++)
+            AggiungiCampo(contenitore, campi[i].colonna, campi[i].etichetta,
+                x + i % colonne * 240, y + i / colonne * 46);
+    }
+
     public static Button AggiungiPulsante(
         Control contenitore, string nome, string testo, int x, int y, EventHandler clic)
     {
@@ -48,7 +59,8 @@ internal static class ModuloCampi
     }
 
     /// <summary>
-    /// The fields of a form that are bound to a column: text boxes and check boxes with a Tag.
+    /// The fields of a form that are bound to a column: text boxes, check boxes and combo boxes
+    /// with a Tag.
     /// </summary>
     public static List<Control> Campi(Control contenitore)
     {
@@ -56,7 +68,7 @@ internal static class ModuloCampi
 
         foreach (Control c in contenitore.Controls)
         {
-            if (c.Tag is string && (c is TextBox || c is CheckBox))
+            if (c.Tag is string && (c is TextBox || c is CheckBox || c is ComboBox))
                 campi.Add(c);
 
             campi.AddRange(Campi(c));
@@ -98,39 +110,113 @@ internal static class ModuloCampi
     }
 
     /// <summary>
-    /// Writes the fields into the row of the table whose key is id, inserting it when missing.
-    /// Columns without a field keep their values.
+    /// Writes the fields into the row of the table whose key is id: a new row when id is null,
+    /// otherwise that row, inserted when missing. Columns without a field keep their values.
+    /// Returns the row's key.
     /// </summary>
-    public static void SalvaRiga(Control contenitore, string tabella, string chiave, long id)
+    public static long SalvaRiga(Control contenitore, string tabella, string chiave, long? id)
     {
         List<Control> campi = Campi(contenitore);
 
         using var conn = new SqliteConnection(Program.StringaConnessione);
         conn.Open();
-        using var transazione = conn.BeginTransaction();
 
-        using (var inserisci = new SqliteCommand(
-                   $"INSERT OR IGNORE INTO {tabella} ({chiave}) VALUES (@Id);", conn, transazione))
-        {
-            inserisci.Parameters.AddWithValue("@Id", id);
-            inserisci.ExecuteNonQuery();
-        }
-
+        string colonne = string.Join(", ", campi.Select(c => c.Tag));
+        string valori = string.Join(", ", campi.Select(c => "@" + c.Tag));
         string assegnazioni = string.Join(", ", campi.Select(c => $"{c.Tag} = @{c.Tag}"));
 
-        using (var aggiorna = new SqliteCommand(
-                   $"UPDATE {tabella} SET {assegnazioni} WHERE {chiave} = @Id;", conn, transazione))
-        {
-            aggiorna.Parameters.AddWithValue("@Id", id);
+        using var cmd = new SqliteCommand(
+            id == null
+                ? $"INSERT INTO {tabella} ({colonne}) VALUES ({valori}); SELECT last_insert_rowid();"
+                : $@"INSERT INTO {tabella} ({chiave}, {colonne}) VALUES (@Id, {valori})
+                     ON CONFLICT ({chiave}) DO UPDATE SET {assegnazioni}; SELECT @Id;",
+            conn);
+        cmd.Parameters.AddWithValue("@Id", (object?)id ?? DBNull.Value);
 
-            foreach (Control campo in campi)
-                aggiorna.Parameters.AddWithValue("@" + campo.Tag, LeggiValore(campo));
+        foreach (Control campo in campi)
+            cmd.Parameters.AddWithValue("@" + campo.Tag, LeggiValore(campo));
 
-            aggiorna.ExecuteNonQuery();
-        }
-
-        transazione.Commit();
+        return Convert.ToInt64(cmd.ExecuteScalar());
     }
+
+    /// <summary>
+    /// Saves the form's fields into the single row with key 1 of the table and closes the form;
+    /// an error is shown and the form stays open.
+    /// </summary>
+    public static void SalvaRigaUnicaEChiudi(Form form, string tabella, string chiave)
+    {
+        try
+        {
+            SalvaRiga(form, tabella, chiave, 1);
+
+            MessageBox.Show("Dati salvati correttamente.", form.Text,
+                MessageBoxButtons.OK, MessageBoxIcon.Information);
+            form.Close();
+        }
+        catch (Exception ex)
+        {
+            MessageBox.Show("Errore durante il salvataggio:\n\n" + ex.Message, form.Text,
+                MessageBoxButtons.OK, MessageBoxIcon.Error);
+        }
+    }
+
+    public static void EliminaRiga(string tabella, string chiave, long id)
+    {
+        using var conn = new SqliteConnection(Program.StringaConnessione);
+        conn.Open();
+
+        using var cmd = new SqliteCommand($"DELETE FROM {tabella} WHERE {chiave} = @Id;", conn);
+        cmd.Parameters.AddWithValue("@Id", id);
+        cmd.ExecuteNonQuery();
+    }
+
+    /// <summary>
+    /// Binds the grid to the rows of a query; each parameter is a (name, value) pair.
+    /// </summary>
+    public static void CaricaGriglia(DataGridView griglia, string sql, params (string, object)[] parametri)
+    {
+        using var conn = new SqliteConnection(Program.StringaConnessione);
+        conn.Open();
+
+        using var cmd = new SqliteCommand(sql, conn);
+        foreach (var (nome, valore) in parametri)
+            cmd.Parameters.AddWithValue(nome, valore);
+
+        using var reader = cmd.ExecuteReader();
+        var tabella = new System.Data.DataTable();
+        tabella.Load(reader);
+        griglia.DataSource = tabella;
+    }
+
+    /// <summary>
+    /// A read-only grid that selects whole rows, placed at the given bounds.
+    /// </summary>
+    public static DataGridView AggiungiGriglia(Control contenitore, string nome, Rectangle area)
+    {
+        var griglia = new DataGridView
+        {
+            Name = nome,
+            Bounds = area,
+            ReadOnly = true,
+            AllowUserToAddRows = false,
+            AllowUserToDeleteRows = false,
+            MultiSelect = false,
+            RowHeadersVisible = false,
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect,
+            AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill,
+            BackgroundColor = Color.WhiteSmoke
+        };
+        contenitore.Controls.Add(griglia);
+        return griglia;
+    }
+
+    /// <summary>
+    /// The key of the grid's current row, read from its "Id" column; null with no row.
+    /// </summary>
+    public static long? IdSelezionato(DataGridView griglia, string colonna = "Id") =>
+        griglia.CurrentRow?.Cells[colonna].Value is object valore && valore != DBNull.Value
+            ? Convert.ToInt64(valore)
+            : null;
 
     /// <summary>
     /// Loads the form icon from the images folder; a missing or unreadable file keeps the default.
