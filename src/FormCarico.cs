@@ -243,7 +243,7 @@ namespace GarneRel
         /// example "2512" becomes "25/12/", "251224" becomes "25/12/24" and "25122024" becomes
         /// "25/12/2024". Any slashes the user types are dropped and placed again.
         /// </summary>
-        private void CampoData_KeyUp(object? sender, KeyEventArgs e)
+        internal static void CampoData_KeyUp(object? sender, KeyEventArgs e)
         {
             if (sender is not TextBox campoData)
             {
@@ -343,7 +343,7 @@ namespace GarneRel
         /// separator whatever the system locale. DateTimeStyles.None allows no surrounding
         /// whitespace, which is why the text is trimmed first.
         /// </summary>
-        private bool ProvaLeggereData(
+        internal static bool ProvaLeggereData(
     string testo,
     out DateTime data)
         {

@@ -43,7 +43,7 @@ namespace GarneRel
                 MostraCliente(LeggiCliente(id.Value));
         }
 
-        private static Anagrafica LeggiCliente(long id)
+        internal static Anagrafica LeggiCliente(long id)
         {
             using var conn = new SqliteConnection(Program.StringaConnessione);
             conn.Open();

@@ -58,6 +58,33 @@ public abstract class ConDatabase : IDisposable
         Esegui("INSERT INTO Anagrafica (NomeRagioneSociale, Citta, CodiceFiscale) VALUES (@n, 'Roma', 'CF123')",
             ("@n", nome));
 
+    /// <summary>
+    /// A bird present in the breeding: its Movimenti 'Carico' row and the Esemplari row linked to
+    /// it. Returns the Esemplari Id.
+    /// </summary>
+    protected static long InserisciEsemplare(string anello, string allegato, int quantita = 1,
+        string data = "10/01/2026", string voliera = "1", string sesso = "M")
+    {
+        long idCarico = Esegui(@"INSERT INTO Movimenti (TipoMovimento, DataRegistrazione, Quantita, IdentificativoAnello,
+                NomeComune, NomeScientifico, AllegatoCites, Sesso, Voliera, TipoAcquistoCarico, ProtocolloCites)
+            VALUES ('Carico', @d, @q, @a, 'Ara', 'Ara macao', @al, @s, @v, 'Cessione', 'PROT-' || @a)",
+            ("@d", data), ("@q", quantita), ("@a", anello), ("@al", allegato), ("@s", sesso), ("@v", voliera));
+        return Esegui(@"INSERT INTO Esemplari (IdMovimentoCarico, DataRegistrazione, Quantita, IdentificativoAnello,
+                NomeComune, NomeScientifico, AllegatoCites, Sesso, Voliera, TipoAcquistoCarico, ProtocolloCites)
+            SELECT Id, DataRegistrazione, Quantita, IdentificativoAnello, NomeComune, NomeScientifico, AllegatoCites,
+                Sesso, Voliera, TipoAcquistoCarico, ProtocolloCites FROM Movimenti WHERE Id = @id", ("@id", idCarico));
+    }
+
+    /// <summary>
+    /// Makes the row current, as a click on it does, and raises the grid's CellClick.
+    /// </summary>
+    protected static void ClicRiga(DataGridView griglia, int riga)
+    {
+        griglia.CurrentCell = griglia.Rows[riga].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
+        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
+            .Invoke(griglia, new object[] { new DataGridViewCellEventArgs(griglia.CurrentCell.ColumnIndex, riga) });
+    }
+
     protected static T Controllo<T>(Control form, string nome) where T : Control =>
         (T)form.Controls.Find(nome, true).Single();
 
