@@ -86,14 +86,10 @@ namespace GarneRel
 
         private void btnElimina_Click(object? sender, EventArgs e)
         {
-            if (_cliente.ID == 0)
+            if (!ModuloCampi.EliminaDopoConferma("Anagrafica", "ID", _cliente.ID == 0 ? null : _cliente.ID,
+                    "Eliminare " + _cliente.NomeRagioneSociale + "?", "Clienti/Fornitori"))
                 return;
 
-            if (MessageBox.Show("Eliminare " + _cliente.NomeRagioneSociale + "?", "Clienti/Fornitori",
-                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
-                return;
-
-            ModuloCampi.EliminaRiga("Anagrafica", "ID", _cliente.ID);
             _cliente = new Anagrafica();
             CaricaClienti();
         }

@@ -39,8 +39,7 @@ namespace GarneRel
         private void btnNuovo_Click(object? sender, EventArgs e)
         {
             _idSpecie = null;
-            foreach (Control campo in ModuloCampi.Campi(this))
-                ModuloCampi.ImpostaValore(campo, null);
+            ModuloCampi.SvuotaCampi(this);
             cmbAllegatoCites.SelectedIndex = 0;
             txtNomeComune.Focus();
         }
@@ -61,15 +60,9 @@ namespace GarneRel
 
         private void btnElimina_Click(object? sender, EventArgs e)
         {
-            if (_idSpecie == null)
-                return;
-
-            if (MessageBox.Show("Eliminare la specie " + txtNomeComune.Text + "?", "Specie",
-                    MessageBoxButtons.YesNo, MessageBoxIcon.Question, MessageBoxDefaultButton.Button2) != DialogResult.Yes)
-                return;
-
-            ModuloCampi.EliminaRiga("Specie", "Id", _idSpecie.Value);
-            CaricaSpecie();
+            if (ModuloCampi.EliminaDopoConferma("Specie", "Id", _idSpecie,
+                    "Eliminare la specie " + txtNomeComune.Text + "?", "Specie"))
+                CaricaSpecie();
         }
 
         private void InitializeComponent()

@@ -85,6 +85,12 @@ internal static class ModuloCampi
             campo.Text = valore == null || valore == DBNull.Value ? "" : valore.ToString();
     }
 
+    public static void SvuotaCampi(Control contenitore)
+    {
+        foreach (Control campo in Campi(contenitore))
+            ImpostaValore(campo, null);
+    }
+
     public static object LeggiValore(Control campo) =>
         campo is CheckBox spunta ? (spunta.Checked ? 1 : 0) : campo.Text.Trim();
 
@@ -160,14 +166,23 @@ internal static class ModuloCampi
         }
     }
 
-    public static void EliminaRiga(string tabella, string chiave, long id)
+    /// <summary>
+    /// Deletes the row after the user confirms; returns whether it was deleted.
+    /// </summary>
+    public static bool EliminaDopoConferma(string tabella, string chiave, long? id, string domanda, string titolo)
     {
+        if (id == null ||
+            MessageBox.Show(domanda, titolo, MessageBoxButtons.YesNo, MessageBoxIcon.Question,
+                MessageBoxDefaultButton.Button2) != DialogResult.Yes)
+            return false;
+
         using var conn = new SqliteConnection(Program.StringaConnessione);
         conn.Open();
 
         using var cmd = new SqliteCommand($"DELETE FROM {tabella} WHERE {chiave} = @Id;", conn);
-        cmd.Parameters.AddWithValue("@Id", id);
+        cmd.Parameters.AddWithValue("@Id", id.Value);
         cmd.ExecuteNonQuery();
+        return true;
     }
 
     /// <summary>

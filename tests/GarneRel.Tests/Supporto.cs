@@ -101,6 +101,15 @@ public abstract class ConDatabase : IDisposable
 /// </summary>
 public static class Dialoghi
 {
+    /// <summary>
+    /// A handler for Mono's file dialog: types the path into the file name box and confirms.
+    /// </summary>
+    public static Action<Form> ScegliFile(string percorso) => f =>
+    {
+        f.Controls.OfType<ComboBox>().Single(c => c.DropDownStyle != ComboBoxStyle.DropDownList).Text = percorso;
+        f.Controls.OfType<Button>().Single(b => b.Text == "Save" || b.Text == "Open").PerformClick();
+    };
+
     public static List<string> Esegui(
         Action azione, DialogResult risposta = DialogResult.OK, Action<Form>? gestore = null)
     {
