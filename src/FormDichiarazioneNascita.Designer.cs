@@ -358,7 +358,7 @@ namespace GarneRel
             // 
             txtAAltroFemmina.BackColor = System.Drawing.SystemColors.ControlLightLight;
             txtAAltroFemmina.Enabled = false;
-            txtAAltroFemmina.Location = new System.Drawing.Point(80, 274);
+            txtAAltroFemmina.Location = new System.Drawing.Point(79, 303);
             txtAAltroFemmina.Name = "txtAAltroFemmina";
             txtAAltroFemmina.ReadOnly = true;
             txtAAltroFemmina.Size = new System.Drawing.Size(623, 23);
@@ -379,7 +379,7 @@ namespace GarneRel
             // 
             txtAAltroMaschio.BackColor = System.Drawing.SystemColors.ControlLightLight;
             txtAAltroMaschio.Enabled = false;
-            txtAAltroMaschio.Location = new System.Drawing.Point(79, 303);
+            txtAAltroMaschio.Location = new System.Drawing.Point(80, 274);
             txtAAltroMaschio.Name = "txtAAltroMaschio";
             txtAAltroMaschio.ReadOnly = true;
             txtAAltroMaschio.Size = new System.Drawing.Size(623, 23);

@@ -27,6 +27,23 @@ internal static class Program
     public static string StringaConnessione { get; set; } =
         "Data Source=" + Path.Combine(CartellaDati, "GarneRel.db");
 
+    /// <summary>
+    /// Copies the blank CITES templates shipped beside the program into the ModelliCites folder
+    /// that FormDichiarazioneNascita fills, where they are missing.
+    /// </summary>
+    public static void CopiaModelliCites()
+    {
+        string destinazione = Directory.CreateDirectory(Path.Combine(CartellaDati, "ModelliCites")).FullName;
+
+        foreach (string modello in Directory.GetFiles(
+                     Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "ModelliCites"), "*.pdf"))
+        {
+            string copia = Path.Combine(destinazione, Path.GetFileName(modello));
+            if (!File.Exists(copia))
+                File.Copy(modello, copia);
+        }
+    }
+
     public static string CartellaImmagini =>
         Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "Immagini");
 

@@ -81,9 +81,16 @@ public abstract class ConDatabase : IDisposable
     protected static void ClicRiga(DataGridView griglia, int riga)
     {
         griglia.CurrentCell = griglia.Rows[riga].Cells.Cast<DataGridViewCell>().First(c => c.Visible);
-        typeof(DataGridView).GetMethod("OnCellClick", BindingFlags.Instance | BindingFlags.NonPublic)
-            .Invoke(griglia, new object[] { new DataGridViewCellEventArgs(griglia.CurrentCell.ColumnIndex, riga) });
+        Solleva(griglia, "OnCellClick", new DataGridViewCellEventArgs(griglia.CurrentCell.ColumnIndex, riga));
     }
+
+    /// <summary>
+    /// Raises a control's event as the user would, through its protected On… method.
+    /// </summary>
+    protected static void Solleva(Control controllo, string metodo, EventArgs argomenti) =>
+        controllo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null,
+                new[] { argomenti.GetType() }, null)
+            .Invoke(controllo, new object[] { argomenti });
 
     protected static T Controllo<T>(Control form, string nome) where T : Control =>
         (T)form.Controls.Find(nome, true).Single();
