@@ -6,6 +6,21 @@ namespace GarneRel;
 /// </summary>
 internal static class Program
 {
+    [STAThread]
+    private static void Main()
+    {
+        Application.EnableVisualStyles();
+        Application.SetCompatibleTextRenderingDefault(false);
+
+        // PDFsharp finds no system fonts on its own outside Windows.
+        PdfSharp.Fonts.GlobalFontSettings.FontResolver = new PdfSharp.Snippets.Font.FailsafeFontResolver();
+
+        CopiaModelliCites();
+        DatabaseManager.InizializzaDatabase();
+
+        Application.Run(new Form1());
+    }
+
     /// <summary>
     /// The folder that holds GarneRel.db and the ModelliCites templates; created when missing.
     /// </summary>

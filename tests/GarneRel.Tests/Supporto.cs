@@ -126,6 +126,12 @@ public static class Dialoghi
 
         timer.Tick += (s, e) =>
         {
+            // Mono's print preview leaves a hidden PrintingDialog open when it finds no printer,
+            // and a window closed before that dialog never finishes closing.
+            var stampa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "PrintingDialog");
+            bool stampaInCorso = stampa != null;
+            stampa?.Close();
+
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (aperte.Contains(f) || !f.Visible)
@@ -140,7 +146,7 @@ public static class Dialoghi
                     f.DialogResult = risposta;
                     f.Close();
                 }
-                else
+                else if (!stampaInCorso)
                 {
                     aperte.Add(f);
                     if (gestore != null)
