@@ -177,12 +177,101 @@ namespace GarneRel
 
         private void dgvRegistriArchiviati_SelectionChanged(object sender, EventArgs e)
         {
-
+            CaricaDettaglioRegistro();
         }
 
         private void FiltroMovimenti_CheckedChanged(object sender, EventArgs e)
         {
+            RadioButton rdb = sender as RadioButton;
 
+            // As for the annex buttons, only the button being set reloads.
+            if (rdb != null && rdb.Checked)
+            {
+                CaricaDettaglioRegistro();
+            }
+        }
+
+        /// <summary>
+        /// Fills the detail grid with the rows of the selected register, from RegistroA or
+        /// RegistroB by the annex chosen, keeping only the movement type of the filter. Each row
+        /// shows the Carico or Scarico side that it carries.
+        /// </summary>
+        private void CaricaDettaglioRegistro()
+        {
+            dgvDettaglioRegistro.Rows.Clear();
+
+            if (dgvDettaglioRegistro.Columns.Count == 0)
+            {
+                dgvDettaglioRegistro.Columns.Add("NumeroProgressivo", "N.");
+                dgvDettaglioRegistro.Columns.Add("TipoMovimento", "Tipo");
+                dgvDettaglioRegistro.Columns.Add("DataRegistrazione", "Data");
+                dgvDettaglioRegistro.Columns.Add("NomeScientifico", "Nome scientifico");
+                dgvDettaglioRegistro.Columns.Add("NomeComune", "Nome comune");
+                dgvDettaglioRegistro.Columns.Add("Identificazione", "Identificazione");
+                dgvDettaglioRegistro.Columns.Add("Quantita", "Quantità");
+                dgvDettaglioRegistro.Columns.Add("DocumentoCites", "Documento CITES");
+                dgvDettaglioRegistro.Columns.Add("CausaUscita", "Causa uscita");
+
+                foreach (DataGridViewColumn col in dgvDettaglioRegistro.Columns)
+                {
+                    col.SortMode = DataGridViewColumnSortMode.NotSortable;
+                }
+            }
+
+            if (dgvRegistriArchiviati.SelectedRows.Count == 0)
+                return;
+
+            long idRegistro = Convert.ToInt64(dgvRegistriArchiviati.SelectedRows[0].Cells["Id"].Value);
+            string tabella = rdbRegistroB.Checked ? "RegistroB" : "RegistroA";
+            string tipo = rdbSoloCarico.Checked ? "Carico" : rdbSoloScarico.Checked ? "Scarico" : "";
+
+            using (SqliteConnection conn = new SqliteConnection(Program.StringaConnessione))
+            {
+                conn.Open();
+
+                // The table name comes only from the two literals above.
+                string sql = @"
+        SELECT
+            NumeroProgressivo,
+            TipoMovimento,
+            COALESCE(DataRegistrazioneCarico, DataRegistrazioneScarico) AS DataRegistrazione,
+            COALESCE(NomeScientificoCarico, NomeScientificoScarico) AS NomeScientifico,
+            COALESCE(NomeComuneCarico, NomeComuneScarico) AS NomeComune,
+            COALESCE(IdentificazioneCarico, IdentificazioneScarico) AS Identificazione,
+            COALESCE(QuantitaCarico, QuantitaScarico) AS Quantita,
+            COALESCE(DocumentoCitesCarico, DocumentoCitesScarico) AS DocumentoCites,
+            CausaUscitaScarico
+        FROM " + tabella + @"
+        WHERE IdRegistroCites = @IdRegistroCites
+          AND (@Tipo = '' OR TipoMovimento = @Tipo)
+        ORDER BY NumeroProgressivo;";
+
+                using (SqliteCommand cmd = new SqliteCommand(sql, conn))
+                {
+                    cmd.Parameters.AddWithValue("@IdRegistroCites", idRegistro);
+                    cmd.Parameters.AddWithValue("@Tipo", tipo);
+
+                    using (SqliteDataReader r = cmd.ExecuteReader())
+                    {
+                        while (r.Read())
+                        {
+                            dgvDettaglioRegistro.Rows.Add(
+                                r["NumeroProgressivo"],
+                                r["TipoMovimento"]?.ToString() ?? "",
+                                FormattaDataDatabase(r["DataRegistrazione"]?.ToString() ?? ""),
+                                r["NomeScientifico"]?.ToString() ?? "",
+                                r["NomeComune"]?.ToString() ?? "",
+                                r["Identificazione"]?.ToString() ?? "",
+                                r["Quantita"]?.ToString() ?? "",
+                                r["DocumentoCites"]?.ToString() ?? "",
+                                r["CausaUscitaScarico"]?.ToString() ?? ""
+                            );
+                        }
+                    }
+                }
+            }
+
+            dgvDettaglioRegistro.ClearSelection();
         }
 
         /// <summary>

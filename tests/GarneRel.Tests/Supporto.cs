@@ -88,9 +88,38 @@ public abstract class ConDatabase : IDisposable
     /// Raises a control's event as the user would, through its protected On… method.
     /// </summary>
     protected static void Solleva(Control controllo, string metodo, EventArgs argomenti) =>
-        controllo.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null,
+        Invoca(controllo, metodo, argomenti);
+
+    /// <summary>
+    /// Draws a form's PrintDocument with a PreviewPrintController: the pages are drawn on images
+    /// and nothing reaches a printer. Returns the pages.
+    /// </summary>
+    protected static List<Bitmap> Disegna(Form form, string documento)
+    {
+        var stampa = (System.Drawing.Printing.PrintDocument)form.GetType()
+            .GetField(documento, BindingFlags.Instance | BindingFlags.NonPublic).GetValue(form);
+        var anteprima = new System.Drawing.Printing.PreviewPrintController();
+        stampa.PrintController = anteprima;
+        stampa.Print();
+        return anteprima.GetPreviewPageInfo().Select(p => new Bitmap(p.Image)).ToList();
+    }
+
+    private static void Invoca(object oggetto, string metodo, EventArgs argomenti) =>
+        oggetto.GetType().GetMethod(metodo, BindingFlags.Instance | BindingFlags.NonPublic, null,
                 new[] { argomenti.GetType() }, null)
-            .Invoke(controllo, new object[] { argomenti });
+            .Invoke(oggetto, new object[] { argomenti });
+
+    /// <summary>
+    /// Whether anything but white was drawn on the page.
+    /// </summary>
+    protected static bool Disegnata(Bitmap pagina)
+    {
+        for (int x = 0; x < pagina.Width; x += 3)
+            for (int y = 0; y < pagina.Height; y += 3)
+                if (pagina.GetPixel(x, y).ToArgb() != Color.White.ToArgb())
+                    return true;
+        return false;
+    }
 
     protected static T Controllo<T>(Control form, string nome) where T : Control =>
         (T)form.Controls.Find(nome, true).Single();
@@ -126,12 +155,6 @@ public static class Dialoghi
 
         timer.Tick += (s, e) =>
         {
-            // Mono's print preview leaves a hidden PrintingDialog open when it finds no printer,
-            // and a window closed before that dialog never finishes closing.
-            var stampa = Application.OpenForms.Cast<Form>().FirstOrDefault(f => f.GetType().Name == "PrintingDialog");
-            bool stampaInCorso = stampa != null;
-            stampa?.Close();
-
             foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
             {
                 if (aperte.Contains(f) || !f.Visible)
@@ -146,7 +169,7 @@ public static class Dialoghi
                     f.DialogResult = risposta;
                     f.Close();
                 }
-                else if (!stampaInCorso)
+                else
                 {
                     aperte.Add(f);
                     if (gestore != null)
