@@ -21,25 +21,7 @@ public class SchermateTests : ConDatabase
     }
 
     [Fact]
-    public void CaricoDaFornitoreScriveMovimentoEdEsemplareCollegati()
-    {
-        InserisciCliente("Fornitore Uno");
-        InserisciSpecie("Ara", "A");
-
-        using var form = Apri<FormCarico>();
-        ClicRiga(Controllo<DataGridView>(form, "dgvProvenienza"), 0);
-        CompilaEsemplare(form, "RING-1");
-        var messaggi = Dialoghi.Esegui(() => Clic(form, "btnRegistraCarico"));
-
-        Assert.Contains(messaggi, m => m.Contains("registrato correttamente"));
-        Assert.Equal(1, Conta(@"SELECT COUNT(*) FROM Movimenti m JOIN Esemplari e ON e.IdMovimentoCarico = m.Id
-                                WHERE m.TipoMovimento = 'Carico' AND m.Provenienza = 'Fornitore Uno'
-                                  AND e.IdentificativoAnello = 'RING-1' AND e.AllegatoCites = 'A' AND e.Voliera = '4'"));
-        Assert.Equal(1, Conta("SELECT COUNT(*) FROM Movimenti"));
-    }
-
-    [Fact]
-    public void CaricoSenzaCampoObbligatorioRifiutato()
+    public void CaricoDaFornitoreScriveMovimentoEdEsemplareCollegatiESenzaProtocolloRifiuta()
     {
         InserisciCliente("Fornitore Uno");
         InserisciSpecie("Ara", "A");
@@ -48,10 +30,17 @@ public class SchermateTests : ConDatabase
         ClicRiga(Controllo<DataGridView>(form, "dgvProvenienza"), 0);
         CompilaEsemplare(form, "RING-1");
         Scrivi(form, "txtProtocolloCitesCarico", "");
+        Assert.Contains(Dialoghi.Esegui(() => Clic(form, "btnRegistraCarico")), m => m.Contains("campi obbligatori"));
+        Assert.Equal(0, Conta("SELECT COUNT(*) FROM Movimenti") + Conta("SELECT COUNT(*) FROM Esemplari"));
+
+        Scrivi(form, "txtProtocolloCitesCarico", "IT/123");
         var messaggi = Dialoghi.Esegui(() => Clic(form, "btnRegistraCarico"));
 
-        Assert.Contains(messaggi, m => m.Contains("campi obbligatori"));
-        Assert.Equal(0, Conta("SELECT COUNT(*) FROM Movimenti") + Conta("SELECT COUNT(*) FROM Esemplari"));
+        Assert.Contains(messaggi, m => m.Contains("registrato correttamente"));
+        Assert.Equal(1, Conta(@"SELECT COUNT(*) FROM Movimenti m JOIN Esemplari e ON e.IdMovimentoCarico = m.Id
+                                WHERE m.TipoMovimento = 'Carico' AND m.Provenienza = 'Fornitore Uno'
+                                  AND e.IdentificativoAnello = 'RING-1' AND e.AllegatoCites = 'A' AND e.Voliera = '4'"));
+        Assert.Equal(1, Conta("SELECT COUNT(*) FROM Movimenti"));
     }
 
     [Fact]
