@@ -65,8 +65,6 @@ namespace GarneRel
                     "la prima riga deve elencare colonne di Esemplari, tra cui NomeComune" +
                     (sconosciuta != null ? " (colonna sconosciuta: " + sconosciuta + ")" : "") + ".");
 
-            string elenco = string.Join(", ", colonne);
-            string parametri = string.Join(", ", colonne.Select((c, i) => "@p" + i));
             int indiceNome = Array.FindIndex(colonne, c => c.Equals("NomeComune", StringComparison.OrdinalIgnoreCase));
             int indiceNumero = Array.FindIndex(colonne, c => c.Equals("NumeroCaricoOrigine", StringComparison.OrdinalIgnoreCase));
 
@@ -88,17 +86,20 @@ namespace GarneRel
                     continue;
                 }
 
+                // Blank cells are left out, so their columns take the table's defaults.
+                int[] piene = Enumerable.Range(0, colonne.Length)
+                    .Where(i => i < valori.Length && valori[i].Trim() != "").ToArray();
+                string elenco = string.Join(", ", piene.Select(i => colonne[i]));
+                string parametri = string.Join(", ", piene.Select(i => "@p" + i));
+
                 using var cmd = new SqliteCommand($@"
                     INSERT INTO Movimenti (TipoMovimento, RegistroGenerato, NumeroMovimento, {elenco})
                     VALUES ('Carico', 1, @NumeroMovimento, {parametri});
                     INSERT INTO Esemplari (IdMovimentoCarico, {elenco})
                     VALUES (last_insert_rowid(), {parametri});", conn, transazione);
 
-                for (int i = 0; i < colonne.Length; i++)
-                {
-                    string valore = i < valori.Length ? valori[i].Trim() : "";
-                    cmd.Parameters.AddWithValue("@p" + i, valore == "" ? DBNull.Value : valore);
-                }
+                foreach (int i in piene)
+                    cmd.Parameters.AddWithValue("@p" + i, valori[i].Trim());
 
                 cmd.Parameters.AddWithValue("@NumeroMovimento",
                     indiceNumero >= 0 && indiceNumero < valori.Length && valori[indiceNumero].Trim() != ""

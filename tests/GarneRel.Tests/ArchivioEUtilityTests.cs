@@ -88,7 +88,7 @@ public class ArchivioEUtilityTests : ConDatabase
         {
             "IdentificativoAnello;NomeComune;NomeScientifico;AllegatoCites;DataRegistrazione;Quantita;NumeroCaricoOrigine",
             "OLD-1;Ara;Ara macao;A;05/01/2025;1;41",
-            "OLD-2;Cacatua;Cacatua alba;A;06/01/2025;1;42",
+            "OLD-2;Cacatua;Cacatua alba;A;06/01/2025;;42",
             "OLD-3;;Senza nome;A;07/01/2025;1;43"
         });
 
