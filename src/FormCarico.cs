@@ -1610,30 +1610,13 @@ namespace GarneRel
         }
 
         /// <summary>
-        /// The destination is the name of the first Titolare row. With no row the result is null,
-        /// which gives "". On error the field is left empty.
+        /// The destination is the name of the first Titolare row. On error the field is left empty.
         /// </summary>
         private void CaricaDestinazioneTitolare()
         {
             try
             {
-
-                using SqliteConnection conn = new(
-                    Program.StringaConnessione);
-
-                conn.Open();
-
-                const string sql = @"
-                SELECT NomeRagioneSociale
-                FROM Titolare
-                LIMIT 1;
-        ";
-
-                using SqliteCommand cmd =
-                    new(sql, conn);
-
-                object? risultato = cmd.ExecuteScalar();
-                txtDestinazione.Text = risultato?.ToString() ?? "";
+                txtDestinazione.Text = LeggiNomeTitolare();
             }
             catch (Exception ex)
             {
@@ -1647,6 +1630,31 @@ namespace GarneRel
                 txtDestinazione.Clear();
             }
         }
+
+        /// <summary>
+        /// The name of the first Titolare row: the Destinazione of a Carico and the Provenienza of
+        /// a Scarico. With no row the result is null, which gives "".
+        /// </summary>
+        internal static string LeggiNomeTitolare()
+        {
+            using SqliteConnection conn = new(
+                Program.StringaConnessione);
+
+            conn.Open();
+
+            const string sql = @"
+                SELECT NomeRagioneSociale
+                FROM Titolare
+                LIMIT 1;
+        ";
+
+            using SqliteCommand cmd =
+                new(sql, conn);
+
+            object? risultato = cmd.ExecuteScalar();
+            return risultato?.ToString() ?? "";
+        }
+
         /// <summary>
         /// Index defaults of -1 match SelectedIndex with nothing selected. Quantita is decimal to
         /// match NumericUpDown.Value.

@@ -43,7 +43,8 @@ namespace GarneRel
         }
 
         /// <summary>
-        /// Reads the next document number and the birds still present, and empties the rows.
+        /// Reads the next document number and the birds still present, and empties the rows, the
+        /// invoice and the notes.
         /// </summary>
         private void PreparaNuovoDocumento()
         {
@@ -56,6 +57,9 @@ namespace GarneRel
                 txtNumeroDocumento.Text = ((ultimo == null ? 0 : Convert.ToInt32(ultimo)) + 1).ToString();
             }
 
+            txtNumeroFattura.Clear();
+            txtDataFattura.Clear();
+            txtNote.Clear();
             _righe.Clear();
             MostraRighe();
             CaricaEsemplari();
@@ -204,6 +208,7 @@ namespace GarneRel
                 NumeroDocumento = int.Parse(txtNumeroDocumento.Text),
                 DataDocumento = txtDataDocumento.Text,
                 TipoDestinazione = rbMortoSmarrito.Checked ? "Morto/Smarrito" : "Cessione",
+                Provenienza = FormCarico.LeggiNomeTitolare(),
                 NumeroFattura = txtNumeroFattura.Text.Trim(),
                 DataFattura = txtDataFattura.Text.Trim(),
                 IdDestinatario = _destinatario?.ID,

@@ -25,6 +25,7 @@ public class ScaricoTests : ConDatabase
     public void ScaricoADestinatarioScriveCessioneMovimentoEAggiornaEsemplariEMemoria()
     {
         Esegui("INSERT INTO Memoria (ID, UltimoNumeroCessione) VALUES (1, 4)");
+        Esegui("INSERT INTO Titolare (ID, NomeRagioneSociale) VALUES (1, 'Allevamento Rossi')");
         long idCliente = InserisciCliente("Verdi Anna");
         long idUno = InserisciEsemplare("AN-1", "A");
         long idTre = InserisciEsemplare("AN-3", "B", quantita: 3);
@@ -34,6 +35,9 @@ public class ScaricoTests : ConDatabase
         ClicRiga(Controllo<DataGridView>(form, "dgvDestinatari"), 0);
         AggiungiEsemplare(form, "AN-1", 1);
         AggiungiEsemplare(form, "AN-3", 2);
+        Scrivi(form, "txtNumeroFattura", "FT-12");
+        Scrivi(form, "txtDataFattura", "20/03/2026");
+        Scrivi(form, "txtNote", "Consegna a mano");
         var messaggi = Dialoghi.Esegui(() => Clic(form, "btnRegistra"));
 
         Assert.Contains(messaggi, m => m.Contains("registrato correttamente"));
@@ -44,6 +48,15 @@ public class ScaricoTests : ConDatabase
         Assert.Equal(1L, Valore($"SELECT Quantita FROM Esemplari WHERE Id = {idTre}"));
         Assert.Equal(5L, Valore("SELECT UltimoNumeroCessione FROM Memoria"));
         Assert.Equal("6", Controllo<TextBox>(form, "txtNumeroDocumento").Text);
+
+        // The next document, a death, starts clean: no invoice or notes of the one before.
+        Controllo<RadioButton>(form, "rbMortoSmarrito").Checked = true;
+        AggiungiEsemplare(form, "AN-3", 1);
+        Dialoghi.Esegui(() => Clic(form, "btnRegistra"));
+
+        Assert.Equal(1, Conta("SELECT COUNT(*) FROM Cessioni WHERE NumeroDocumento = 5 AND NumeroFattura = 'FT-12' AND Note = 'Consegna a mano'"));
+        Assert.Equal(1, Conta("SELECT COUNT(*) FROM Cessioni WHERE NumeroDocumento = 6 AND NumeroFattura = '' AND DataFattura = '' AND Note = ''"));
+        Assert.Equal(3, Conta("SELECT COUNT(*) FROM Movimenti WHERE TipoMovimento = 'Scarico' AND Provenienza = 'Allevamento Rossi'"));
     }
 
     [Fact]
