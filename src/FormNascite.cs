@@ -95,8 +95,8 @@ namespace GarneRel
             if (!int.TryParse(txtAnno.Text.Trim(), out int anno) ||
                 !FormCarico.ProvaLeggereData(txtDataNascita.Text, out DateTime dataNascita) ||
                 string.IsNullOrWhiteSpace(txtNomeComune.Text) ||
-                !double.TryParse(txtCosto.Text.Trim(), out _) ||
-                !double.TryParse(txtPagato.Text.Trim(), out _))
+                !double.TryParse(txtCosto.Text.Trim(), out double costo) ||
+                !double.TryParse(txtPagato.Text.Trim(), out double pagato))
             {
                 MessageBox.Show("Indicare anno, data di nascita (gg/mm/aaaa), specie, costo e pagato.", "Nascite",
                     MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -119,6 +119,18 @@ namespace GarneRel
                 }
 
                 _idNascita = ModuloCampi.SalvaRiga(this, "Nascite", "Id", _idNascita);
+
+                // SalvaRiga writes the typed text: Costo and Pagato are stored as the parsed numbers.
+                using (var conn = new SqliteConnection(Program.StringaConnessione))
+                {
+                    conn.Open();
+                    using var cmd = new SqliteCommand("UPDATE Nascite SET Costo = @Costo, Pagato = @Pagato WHERE Id = @Id;", conn);
+                    cmd.Parameters.AddWithValue("@Costo", costo);
+                    cmd.Parameters.AddWithValue("@Pagato", pagato);
+                    cmd.Parameters.AddWithValue("@Id", _idNascita.Value);
+                    cmd.ExecuteNonQuery();
+                }
+
                 CaricaNascite();
             }
             catch (Exception ex)

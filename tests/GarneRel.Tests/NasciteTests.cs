@@ -47,10 +47,14 @@ public class NasciteTests : ConDatabase
         Solleva(specie, "OnSelectionChangeCommitted", EventArgs.Empty);
         Scrivi(form, "txtDataNascita", "02/04/" + DateTime.Today.Year);
         Scrivi(form, "txtIdentificativo", "PUL-NEW");
+        Scrivi(form, "txtCosto", "12,50");
         Clic(form, "btnSalva");
 
         Assert.Equal(4L, Valore("SELECT NumeroProgressivo FROM Nascite WHERE Identificativo = 'PUL-NEW' AND NomeComune = 'Cacatua' AND AllegatoCites = 'B'"));
         Assert.Equal(2, Controllo<DataGridView>(form, "dgvNascite").Rows.Count);
+        Assert.Equal(12.5, Valore("SELECT Costo FROM Nascite WHERE Identificativo = 'PUL-NEW' AND typeof(Costo) = 'real'"));
+        ClicRiga(Controllo<DataGridView>(form, "dgvNascite"), 1);
+        Assert.Equal("12,5", Controllo<TextBox>(form, "txtCosto").Text);
 
         Clic(form, "btnNuovo");
         Assert.Contains(Dialoghi.Esegui(() => Clic(form, "btnSalva")), m => m.Contains("data di nascita"));
