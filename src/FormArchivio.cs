@@ -55,8 +55,8 @@ namespace GarneRel
             Controls.Add(txtCerca);
 
             rdbTutti = new RadioButton { Name = "rdbTutti", Text = "Tutti", Location = new Point(380, 12), AutoSize = true, Checked = true };
-            rdbSoloCarico = new RadioButton { Name = "rdbSoloCarico", Text = "Solo Carico", Location = new Point(450, 12), AutoSize = true };
-            rdbSoloScarico = new RadioButton { Name = "rdbSoloScarico", Text = "Solo Scarico", Location = new Point(560, 12), AutoSize = true };
+            rdbSoloCarico = new RadioButton { Name = "rdbSoloCarico", Text = "Solo Carico", Location = new Point(490, 12), AutoSize = true };
+            rdbSoloScarico = new RadioButton { Name = "rdbSoloScarico", Text = "Solo Scarico", Location = new Point(600, 12), AutoSize = true };
             foreach (RadioButton rdb in new[] { rdbTutti, rdbSoloCarico, rdbSoloScarico })
             {
                 rdb.CheckedChanged += Filtro_Changed;

@@ -104,7 +104,7 @@ namespace GarneRel
             dgvClienti = ModuloCampi.AggiungiGriglia(this, "dgvClienti", new Rectangle(12, 42, 460, 390));
             dgvClienti.SelectionChanged += dgvClienti_SelectionChanged;
 
-            ModuloCampi.AggiungiCampi(this, ProprietaCampi.Select(p => (p.Name, p.Name)).ToArray(), 490, 12);
+            ModuloCampi.AggiungiCampi(this, FormTitolare.CampiAnagrafici, 490, 12);
 
             ModuloCampi.AggiungiPulsante(this, "btnNuovo", "Nuovo", 490, 400, btnNuovo_Click);
             ModuloCampi.AggiungiPulsante(this, "btnSalva", "Salva", 610, 400, btnSalva_Click);

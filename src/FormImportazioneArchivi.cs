@@ -122,13 +122,13 @@ namespace GarneRel
                 Text = "File di testo separato da punto e virgola: la prima riga elenca le colonne di Esemplari " +
                        "(NomeComune obbligatorio, NumeroCaricoOrigine per il numero di carico già registrato).",
                 Location = new Point(12, 12),
-                Size = new Size(460, 40)
+                Size = new Size(460, 56)
             });
-            ModuloCampi.AggiungiPulsante(this, "btnImporta", "Importa...", 12, 60, btnImporta_Click);
-            lblEsito = new Label { Name = "lblEsito", Location = new Point(12, 100), Size = new Size(460, 40) };
+            ModuloCampi.AggiungiPulsante(this, "btnImporta", "Importa...", 12, 76, btnImporta_Click);
+            lblEsito = new Label { Name = "lblEsito", Location = new Point(12, 116), Size = new Size(460, 40) };
             Controls.Add(lblEsito);
 
-            ClientSize = new Size(484, 150);
+            ClientSize = new Size(484, 166);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             StartPosition = FormStartPosition.CenterParent;

@@ -6,6 +6,29 @@ namespace GarneRel
     /// </summary>
     public class FormTitolare : Form
     {
+        /// <summary>
+        /// The columns shared by Titolare and Anagrafica, with their labels; FormClienti shows
+        /// them too.
+        /// </summary>
+        internal static readonly (string colonna, string etichetta)[] CampiAnagrafici =
+        {
+            ("TipoSoggetto", "Tipo soggetto"),
+            ("NomeRagioneSociale", "Nome / Ragione sociale"),
+            ("Referente", "Referente"),
+            ("Indirizzo", "Indirizzo"),
+            ("Cap", "CAP"),
+            ("Citta", "Città"),
+            ("Provincia", "Provincia"),
+            ("Telefono", "Telefono"),
+            ("Email", "E-mail"),
+            ("CodiceAllevatore", "Codice allevatore"),
+            ("DataNascita", "Data di nascita (gg/mm/aaaa)"),
+            ("LuogoNascita", "Luogo di nascita"),
+            ("ProvNascita", "Provincia di nascita"),
+            ("PartitaIva", "Partita IVA"),
+            ("CodiceFiscale", "Codice fiscale")
+        };
+
         public FormTitolare()
         {
             InitializeComponent();
@@ -20,24 +43,7 @@ namespace GarneRel
 
         private void InitializeComponent()
         {
-            ModuloCampi.AggiungiCampi(this, new[]
-            {
-                ("TipoSoggetto", "Tipo soggetto"),
-                ("NomeRagioneSociale", "Nome / Ragione sociale"),
-                ("Referente", "Referente"),
-                ("Indirizzo", "Indirizzo"),
-                ("Cap", "CAP"),
-                ("Citta", "Città"),
-                ("Provincia", "Provincia"),
-                ("Telefono", "Telefono"),
-                ("Email", "E-mail"),
-                ("CodiceAllevatore", "Codice allevatore"),
-                ("DataNascita", "Data di nascita (gg/mm/aaaa)"),
-                ("LuogoNascita", "Luogo di nascita"),
-                ("ProvNascita", "Provincia di nascita"),
-                ("PartitaIva", "Partita IVA"),
-                ("CodiceFiscale", "Codice fiscale")
-            }, 12, 12);
+            ModuloCampi.AggiungiCampi(this, CampiAnagrafici, 12, 12);
 
             ModuloCampi.AggiungiPulsante(this, "btnSalva", "Salva", 362, 390, btnSalva_Click);
 
