@@ -52,9 +52,11 @@ public partial class Form1 : Form
 
             if (File.Exists(pathSfondo))
             {
+                // The form keeps a copy: an image read from a stream needs the stream as long as it lives.
                 using (var fs = new FileStream(pathSfondo, FileMode.Open, FileAccess.Read))
+                using (var sfondo = System.Drawing.Image.FromStream(fs))
                 {
-                    BackgroundImage = System.Drawing.Image.FromStream(fs);
+                    BackgroundImage = new Bitmap(sfondo);
                     BackgroundImageLayout = ImageLayout.Stretch;
                 }
             }

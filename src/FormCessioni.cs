@@ -40,6 +40,11 @@ namespace GarneRel
         /// </summary>
         private long? _idCessioneSelezionata = null;
 
+        /// <summary>
+        /// The first detail row of the page being drawn. Every print or preview starts again at 0.
+        /// </summary>
+        private int _rigaDaStampare;
+
         // ============================================================
         // COSTRUTTORE
         // ============================================================
@@ -333,6 +338,7 @@ namespace GarneRel
             // element twice on the same page.
             documentoCessioneStorica.PrintPage +=
                 DocumentoCessioneStorica_PrintPage;
+            documentoCessioneStorica.BeginPrint += (s, e) => _rigaDaStampare = 0;
 
             anteprimaCessioneStorica.Dock = DockStyle.Fill;
             // Preview and printout share one PrintDocument, so the preview shows exactly what
@@ -379,10 +385,10 @@ namespace GarneRel
             string telefonoRicevente = Valore(r, "Telefono");
             string mailRicevente = Valore(r, "Mail");
 
-            // Everything goes on one page because HasMorePages is never set to true. Detail rows
-            // or signatures that run past the bottom margin are cut off, not continued on another
-            // page.
+            // Detail rows and the signatures that would run past the bottom margin go on the next
+            // page, below the same headers.
             e.HasMorePages = false;
+            int primaRigaPagina = _rigaDaStampare;
 
             Graphics g = e.Graphics;
 
@@ -987,10 +993,18 @@ namespace GarneRel
 
                             // Every row is 20 high whatever its text. Text that does not fit its
                             // cell is trimmed at a word boundary instead of making the row taller.
-                            foreach (DataRow d in _dettagliCessioneSelezionata.Rows)
+                            for (int i = primaRigaPagina; i < _dettagliCessioneSelezionata.Rows.Count; i++)
                             {
+                                DataRow d = _dettagliCessioneSelezionata.Rows[i];
                                 float altezzaRiga = 20;
                                 x = left;
+
+                                if (i > primaRigaPagina && top + altezzaRiga > e.MarginBounds.Bottom)
+                                {
+                                    _rigaDaStampare = i;
+                                    e.HasMorePages = true;
+                                    return;
+                                }
 
                                 string quantita = Valore(d, "Quantita");
                                 string identificativo = Valore(d, "Identificativo");
@@ -1054,6 +1068,17 @@ namespace GarneRel
 
                                     top += altezzaRiga;
                                 }
+                            }
+
+                            // Place, date and signatures stay together: 120 high, 175 for the
+                            // dead/lost declaration.
+                            _rigaDaStampare = _dettagliCessioneSelezionata.Rows.Count;
+
+                            if (primaRigaPagina < _rigaDaStampare &&
+                                top + (morte ? 175 : 120) > e.MarginBounds.Bottom)
+                            {
+                                e.HasMorePages = true;
+                                return;
                             }
 
                             top += 35;

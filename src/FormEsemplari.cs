@@ -276,10 +276,13 @@ namespace GarneRel
                             txtVoliera.Text = LeggiTesto(reader, "Voliera");
 
                             // Assigning Text here fires txtDataNascita_TextChanged_1, which keeps
-                            // only digits and re-masks them. For example "14/05/2023" becomes
-                            // "14052023" and then "14/05/2023" again. Any other stored layout is
-                            // reshaped digit by digit the same way.
-                            txtDataNascita.Text = LeggiTesto(reader, "DataNascita");
+                            // only digits and re-masks them. A date the other fields read, such as
+                            // "2023-05-14", comes in as "14/05/2023" first; any other stored layout
+                            // is reshaped digit by digit.
+                            string dataNascita = LeggiTesto(reader, "DataNascita");
+                            txtDataNascita.Text = FormattaDataDaDatabase(dataNascita) is { Length: > 0 } dataLetta
+                                ? dataLetta
+                                : dataNascita;
                             txtLuogoNascita.Text = LeggiTesto(reader, "LuogoNascita");
                             txtNote.Text = LeggiTesto(reader, "Note");
 
@@ -466,6 +469,20 @@ namespace GarneRel
 
                 string sesso1 = NormalizzaSesso(esemplare1.Sesso);
                 string sesso2 = NormalizzaSesso(esemplare2.Sesso);
+
+                // Two males or two females are no pair: nothing is assigned.
+                if (sesso1 == sesso2 && sesso1 != "I")
+                {
+                    MessageBox.Show(
+                        "Nella voliera " + numeroVoliera + " i due esemplari sono dello stesso sesso.\n" +
+                        "Non è possibile individuare automaticamente una coppia.",
+                        "Coppia non trovata",
+                        MessageBoxButtons.OK,
+                        MessageBoxIcon.Warning
+                    );
+
+                    return;
+                }
 
                 if (sesso1 == "F")
                     femmina = esemplare1;

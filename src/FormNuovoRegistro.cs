@@ -25,9 +25,9 @@ namespace GarneRel
             btnAnnulla.Click += btnAnnulla_Click;
             btnConferma.Click += btnConferma_Click;
 
-            // Pre-filled in the same "dd/MM/yyyy" pattern that Conferma and NuovaDataVidimazione
-            // parse.
-            dtpDataVidimazione.Text = DateTime.Today.ToString("dd/MM/yyyy");
+            // Pre-filled in the same "dd/MM/yyyy" pattern, with its slashes, that Conferma and
+            // NuovaDataVidimazione parse.
+            dtpDataVidimazione.Text = DateTime.Today.ToString("dd/MM/yyyy", CultureInfo.InvariantCulture);
 
             this.Shown += FormNuovoRegistro_Shown;
 

@@ -123,8 +123,10 @@ namespace GarneRel
         }
         private void CreaPulsantiVoliere()
         {
-            // Cleared first so that rebuilding after a rename does not stack a second set of
-            // buttons.
+            // Disposed and cleared first so that rebuilding after a rename does not stack a second
+            // set of buttons.
+            foreach (Control pulsante in tlpVoliere.Controls.Cast<Control>().ToList())
+                pulsante.Dispose();
             tlpVoliere.Controls.Clear();
 
             // 12 × 9 gives 108 slots. The percentages are 100/12 and 100/9 so the cells share the
@@ -1376,6 +1378,15 @@ namespace GarneRel
             if (disposing && (components != null))
             {
                 components.Dispose();
+            }
+            // The previews, the print documents and the map read from file are not in components.
+            if (disposing)
+            {
+                anteprimaVoliera.Dispose();
+                anteprimaSelezionati.Dispose();
+                documentoVoliera.Dispose();
+                documentoSelezionati.Dispose();
+                picMappaAllevamento.Image?.Dispose();
             }
             base.Dispose(disposing);
         }

@@ -339,16 +339,16 @@ namespace GarneRel
                 string sqlCalcolo = @"
             SELECT
                 COALESCE(MAX(NumeroProgressivo), 0),
-                MAX(
-                    CASE
-                        WHEN TipoMovimento = 'Carico'
-                            THEN DataRegistrazioneCarico
-                        WHEN TipoMovimento = 'Scarico'
-                            THEN DataRegistrazioneScarico
-                    END
-                )
+                SUBSTR(MAX(SUBSTR(Data, 7, 4) || SUBSTR(Data, 4, 2) || SUBSTR(Data, 1, 2) || Data), 9)
+            FROM (SELECT NumeroProgressivo,
+                CASE
+                    WHEN TipoMovimento = 'Carico'
+                        THEN DataRegistrazioneCarico
+                    WHEN TipoMovimento = 'Scarico'
+                        THEN DataRegistrazioneScarico
+                END AS Data
             FROM " + nomeTabellaRegistro + @"
-            WHERE IdRegistroCites = @IdRegistroCites;";
+            WHERE IdRegistroCites = @IdRegistroCites);";
 
                 // Defaults used when the query returns no row: number zero and no date.
                 int ultimoNumero = 0;
@@ -374,9 +374,9 @@ namespace GarneRel
                                 ? 0
                                 : lettore.GetInt32(0);
 
-                            // The date is taken as the maximum of the stored text of each row's
-                            // registration date, Carico or Scarico depending on the row type. It
-                            // is NULL when no row remains.
+                            // The date is the latest of each row's dd/MM/yyyy registration date,
+                            // Carico or Scarico depending on the row type, compared as yyyyMMdd.
+                            // It is NULL when no row remains.
                             ultimaData = lettore.IsDBNull(1)
                                 ? null
                                 : lettore.GetString(1);
@@ -1413,8 +1413,8 @@ ORDER BY
         }
 
         /// <summary>
-        /// The text is parsed with the current culture, so a dd/MM/yyyy value is read as day first
-        /// only where the regional settings use that order.
+        /// The text is parsed with the Italian culture, so a dd/MM/yyyy value is read as day first
+        /// whatever the regional settings.
         /// </summary>
         private static DateTime LeggiData(
             SqliteDataReader lettore,
@@ -1427,6 +1427,8 @@ ORDER BY
 
             if (DateTime.TryParse(
                     testoData,
+                    CultureInfo.GetCultureInfo("it-IT"),
+                    DateTimeStyles.None,
                     out DateTime dataConvertita))
             {
                 return dataConvertita;

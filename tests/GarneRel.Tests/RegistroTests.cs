@@ -29,7 +29,9 @@ public class RegistroTests : ConDatabase
     {
         Scrivi(f, "txtNumeroRegistro", numero);
         Controllo<NumericUpDown>(f, "nudNumeroMassimoMovimenti").Value = capienza;
-        Clic(f, "btnConferma");
+        Dialoghi.Esegui(() => Clic(f, "btnConferma"));
+        if (f.Visible)
+            f.Close();
     };
 
     private static FormRegistro Genera(FormRegistro form, Action<Form>? dialogo = null)
@@ -53,7 +55,21 @@ public class RegistroTests : ConDatabase
         using (var form = ApriRegistroA())
         {
             Controllo<NumericUpDown>(form, "nudGiorniMassimi").Value = 30;
-            Genera(form, NuovoRegistro("R-1", 100));
+
+            // The dialog's own date is confirmed where the date separator is not a slash.
+            var cultura = Thread.CurrentThread.CurrentCulture;
+            var conPunti = (System.Globalization.CultureInfo)cultura.Clone();
+            conPunti.DateTimeFormat.DateSeparator = ".";
+            Thread.CurrentThread.CurrentCulture = conPunti;
+            try
+            {
+                Genera(form, NuovoRegistro("R-1", 100));
+            }
+            finally
+            {
+                Thread.CurrentThread.CurrentCulture = cultura;
+            }
+
             Assert.Equal(3, Controllo<DataGridView>(form, "dgvRegistro").Rows.Count);
         }
 

@@ -73,17 +73,24 @@ public class SchermateTests : ConDatabase
         InserisciEsemplare("FIGLIO", "A", voliera: "1");
         InserisciEsemplare("MAMMA", "A", voliera: "8", sesso: "F");
         InserisciEsemplare("PAPA", "A", voliera: "8", sesso: "M");
+        InserisciEsemplare("ZIA", "A", voliera: "9", sesso: "F");
+        InserisciEsemplare("NONNA", "A", voliera: "9", sesso: "F");
+        Esegui("UPDATE Esemplari SET DataNascita = '2023-05-14' WHERE IdentificativoAnello = 'FIGLIO'");
 
         using var form = Apri<FormEsemplari>();
         var griglia = Controllo<DataGridView>(form, "dgvEsemplari");
-        Assert.Equal(3, griglia.Rows.Count);
+        Assert.Equal(5, griglia.Rows.Count);
 
         Scrivi(form, "txtRicerca", "figl");
         Assert.Equal(1, griglia.Rows.Count);
         ClicRiga(griglia, 0);
         Assert.Equal("FIGLIO", Controllo<TextBox>(form, "txtIdentificativoAnello").Text);
+        Assert.Equal("14/05/2023", Controllo<TextBox>(form, "txtDataNascita").Text);
 
         Controllo<ComboBox>(form, "cmbTipoRicercaGenealogia").SelectedIndex = 0;
+        Scrivi(form, "txtVolieraGenealogia", "9");
+        Assert.Contains(Dialoghi.Esegui(() => Clic(form, "btnCercaGenealogia")), m => m.Contains("stesso sesso"));
+        Assert.Equal("", Controllo<TextBox>(form, "txtPadre").Text);
         Scrivi(form, "txtVolieraGenealogia", "8");
         Clic(form, "btnCercaGenealogia");
         Assert.Equal("MAMMA", Controllo<TextBox>(form, "txtMadre").Text);
@@ -91,7 +98,7 @@ public class SchermateTests : ConDatabase
 
         Scrivi(form, "txtVoliera", "12");
         Dialoghi.Esegui(() => Clic(form, "btnSalva"));
-        Assert.Equal("MAMMA|12", Valore("SELECT Madre || '|' || Voliera FROM Esemplari WHERE IdentificativoAnello = 'FIGLIO'"));
+        Assert.Equal("MAMMA|12|14/05/2023", Valore("SELECT Madre || '|' || Voliera || '|' || DataNascita FROM Esemplari WHERE IdentificativoAnello = 'FIGLIO'"));
         Assert.Equal("PAPA|12", Valore("SELECT Padre || '|' || Voliera FROM Movimenti WHERE IdentificativoAnello = 'FIGLIO' AND TipoMovimento = 'Carico'"));
     }
 
@@ -150,14 +157,21 @@ public class SchermateTests : ConDatabase
         Assert.Equal("2", Valore("SELECT NomeVoliera FROM ConfigurazioneVoliere WHERE NumeroPulsante = 2"));
     }
 
-    private static void Scarica(long idEsemplare, int numero, string tipo, string nominativo = "") =>
-        Assert.True(GestioneScarico.Registra(new DatiScarico
+    private static void Scarica(long idEsemplare, int numero, string tipo, string nominativo = "", int righe = 1)
+    {
+        var dati = new DatiScarico
         {
             NumeroDocumento = numero, DataDocumento = "01/02/2026", TipoDestinazione = tipo,
-            NominativoRicevente = nominativo, CittaRicevente = nominativo == "" ? "" : "Pisa",
-            Righe = { new RigaScarico { NumeroRiga = 1, IdEsemplare = idEsemplare, Quantita = 1, NomeComune = "Ara",
-                IdentificativoAnello = "X", IdMovimentoCarico = (long)Valore($"SELECT IdMovimentoCarico FROM Esemplari WHERE Id = {idEsemplare}") } }
-        }).Riuscito);
+            NominativoRicevente = nominativo, CittaRicevente = nominativo == "" ? "" : "Pisa"
+        };
+        for (int i = 1; i <= righe; i++)
+        {
+            long id = i == 1 ? idEsemplare : InserisciEsemplare($"{nominativo}-{i}", "A");
+            dati.Righe.Add(new RigaScarico { NumeroRiga = i, IdEsemplare = id, Quantita = 1, NomeComune = "Ara",
+                IdentificativoAnello = "X", IdMovimentoCarico = (long)Valore($"SELECT IdMovimentoCarico FROM Esemplari WHERE Id = {id}") });
+        }
+        Assert.True(GestioneScarico.Registra(dati).Riuscito);
+    }
 
     [Fact]
     public void CessioniElencaCercaMostraEStampaNeiDueFormati()
@@ -181,6 +195,12 @@ public class SchermateTests : ConDatabase
 
         Assert.All(pagine, p => Assert.True(Disegnata(p)));
         Assert.NotEqual(Impronta(pagine[0]), Impronta(pagine[1]));
+
+        // 34 rows: 17 on each of two pages, then the signatures on a third.
+        Scarica(InserisciEsemplare("Neri-1", "A"), 3, "Cessione", "Neri", 34);
+        Scrivi(form, "txtRicercaCessioni", "Neri");
+        ClicRiga(griglia, 0);
+        Assert.Equal(3, Disegna(form, "documentoCessioneStorica").Count(Disegnata));
     }
 
     private static string Impronta(Bitmap pagina)
