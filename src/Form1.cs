@@ -209,15 +209,15 @@ public partial class Form1 : Form
             // Menus are matched on their visible text with the '&' mnemonic marks removed, so
             // renaming ARCHIVI DI BASE or UTILITY in the designer changes which menus stay enabled
             // without a licence.
-            bool vabilitato =
+            bool abilitato =
                 nomeMenu.Equals("ARCHIVI DI BASE", StringComparison.OrdinalIgnoreCase) ||
                 nomeMenu.Equals("UTILITY", StringComparison.OrdinalIgnoreCase);
 
             // Voce di primo livello, ad esempio ARCHIVI DI BASE o UTILITY
-            menuPrincipale.Enabled = !limitata || vabilitato;
+            menuPrincipale.Enabled = !limitata || abilitato;
 
             // Per queste voci vogliamo rendere operative tutte le sottovoci.
-            if (vabilitato)
+            if (abilitato)
             {
                 // Under ARCHIVI DI BASE and UTILITY every sub-item is re-enabled, including any
                 // disabled elsewhere. UTILITY holds Licenza, so a licence can still be entered.
