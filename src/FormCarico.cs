@@ -873,17 +873,17 @@ namespace GarneRel
         /// </summary>
         private void AggiornaModalitaProvenienza()
         {
-            bool neato =
+            bool natoAllevamento =
                 rbNatoAllevamento.Checked;
 
             grpInserimentoMultiplo.Visible =
-                neato;
+                natoAllevamento;
 
             txtRicercaProvenienza.Enabled =
-                !neato;
+                !natoAllevamento;
 
             dgvProvenienza.Enabled =
-                !neato;
+                !natoAllevamento;
 
             // Clears first so supplier details from an earlier pick are not kept alongside the
             // born-on-site name.
@@ -895,7 +895,7 @@ namespace GarneRel
 
             dgvProvenienza.ClearSelection();
 
-            if (neato)
+            if (natoAllevamento)
             {
                 txtNomeProvenienza.Text =
                     "Nato in Allevamento";
